@@ -62,6 +62,7 @@ namespace LocationAPIExampleApp
             this.lblLocationId = new System.Windows.Forms.Label();
             this.TextBoxLocationId = new System.Windows.Forms.TextBox();
             this.BtnBadCommand = new System.Windows.Forms.Button();
+            this.BtnSelectCert = new System.Windows.Forms.Button();
             this.menuStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).BeginInit();
             this.SuspendLayout();
@@ -346,11 +347,22 @@ namespace LocationAPIExampleApp
             this.BtnBadCommand.UseVisualStyleBackColor = true;
             this.BtnBadCommand.Click += new System.EventHandler(this.BtnBadCommand_Click);
             // 
+            // BtnSelectCert
+            // 
+            this.BtnSelectCert.Location = new System.Drawing.Point(204, 616);
+            this.BtnSelectCert.Name = "BtnSelectCert";
+            this.BtnSelectCert.Size = new System.Drawing.Size(75, 22);
+            this.BtnSelectCert.TabIndex = 30;
+            this.BtnSelectCert.Text = "Select Cert";
+            this.BtnSelectCert.UseVisualStyleBackColor = true;
+            this.BtnSelectCert.Click += new System.EventHandler(this.BtnSelectCert_Click);
+            // 
             // FrmMainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(755, 656);
+            this.Controls.Add(this.BtnSelectCert);
             this.Controls.Add(this.BtnBadCommand);
             this.Controls.Add(this.TextBoxLocationId);
             this.Controls.Add(this.lblLocationId);
@@ -423,5 +435,6 @@ namespace LocationAPIExampleApp
         private System.Windows.Forms.Label lblLocationId;
         private System.Windows.Forms.TextBox TextBoxLocationId;
         private System.Windows.Forms.Button BtnBadCommand;
+        private System.Windows.Forms.Button BtnSelectCert;
     }
 }
