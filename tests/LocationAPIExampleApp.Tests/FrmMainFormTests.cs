@@ -94,12 +94,12 @@ namespace LocationAPIExampleApp.Tests
 
         private void Type(String aTextBox, String aText)
         {
-            OnUi(() => ((TextBox)typeof(FrmMainForm).GetField(aTextBox, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fForm)).Text = aText);
+            OnUi(() => ((TextBox)Field(aTextBox)).Text = aText);
         }
 
-        private void Click(String aHandler)
+        private void Click(String aHandler, EventArgs aArgs = null)
         {
-            OnUi(() => typeof(FrmMainForm).GetMethod(aHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fForm, new object[] { fForm, EventArgs.Empty }));
+            OnUi(() => typeof(FrmMainForm).GetMethod(aHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fForm, new object[] { fForm, aArgs ?? EventArgs.Empty }));
         }
 
         private String LogText()
@@ -141,7 +141,7 @@ namespace LocationAPIExampleApp.Tests
         public void LeavingTheAddressFieldWithAnInvalidAddressClearsIt()
         {
             Type("TextBoxIPAddress", "not an address");
-            OnUi(() => typeof(FrmMainForm).GetMethod("TextBoxIPAddress_Validating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fForm, new object[] { fForm, new CancelEventArgs() }));
+            Click("TextBoxIPAddress_Validating", new CancelEventArgs());
             Assert.Equal("", OnUi(() => ((TextBox)Field("TextBoxIPAddress")).Text));
             Assert.Equal("Invalid IP Address", OnUi(() => ((ErrorProvider)Field("errorProvider1")).GetError((Control)Field("TextBoxIPAddress"))));
         }
