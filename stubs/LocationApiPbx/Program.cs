@@ -96,7 +96,7 @@ string Answer(WebSocket socket, string command)
         case "Get PBXs":
             return "PBXs:\r\n" + string.Join("\r\n", pbxs);
         case "Get Extensions":
-            return "Extensions:\r\n" + string.Join("\r\n", extensions.Select(e => e.Guid + " " + e.Number + " " + e.Name + ", location " + e.LocationId));
+            return "Extensions:\r\n" + string.Join("\r\n", extensions.Select(ExtensionView));
         case "Get Locations":
             return "Locations:\r\n" + string.Join("\r\n", locations.Select(l => l.Key + ": " + l.Value.Name + ", " + l.Value.Address));
         case "Extn Registration Subscribe":
@@ -123,7 +123,7 @@ string Answer(WebSocket socket, string command)
         extension.LocationId = words[4];
         foreach (WebSocket subscriber in extnSubscribers.Keys)
         {
-            _ = Send(subscriber, "Extn Location Changed: " + extension.Guid + " " + extension.Number + " " + extension.Name + ", location " + extension.LocationId);
+            _ = Send(subscriber, "Extn Location Changed: " + ExtensionView(extension));
         }
         foreach (WebSocket subscriber in ng911Subscribers.Keys)
         {
@@ -132,6 +132,11 @@ string Answer(WebSocket socket, string command)
         return "Set Dynamic Location: OK";
     }
     return "ERROR: Unknown command: " + command;
+}
+
+string ExtensionView(Extension extension)
+{
+    return extension.Guid + " " + extension.Number + " " + extension.Name + ", location " + extension.LocationId;
 }
 
 string NG911View(Extension extension)
