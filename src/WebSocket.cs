@@ -39,8 +39,8 @@ namespace LocationAPIExampleApp
                 Stream stream = fClient.GetStream();
                 if (aSecure)
                 {
-                    // the PBX has its own (self-signed) certificate: accept it
-                    SslStream sslStream = new SslStream(stream, false, (sender, cert, chain, errors) => true);
+                    // the PBX's certificate must be trusted on this machine and made out to aHost
+                    SslStream sslStream = new SslStream(stream, false);
                     X509CertificateCollection certificates = new X509CertificateCollection();
                     if (aCertificate != null)
                     {

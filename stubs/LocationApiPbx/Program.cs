@@ -1,6 +1,6 @@
 // A plain stand-in for the PBX's Location API, so that the Location API Example App has a PBX to talk to:
-// wss on 127.0.0.1, path /locationapi/, subprotocol locationapi, Basic credentials, a small table of PBXs,
-// extensions and locations. Arguments: [port (443)] [username (Administrator)] [password (Administrator1)].
+// wss on 127.0.0.1 (and 127.0.0.2), path /locationapi/, subprotocol locationapi, Basic credentials, a small
+// table of PBXs, extensions and locations. Arguments: [port (443)] [username (Administrator)] [password (Administrator1)].
 using System.Collections.Concurrent;
 using System.Net;
 using System.Net.WebSockets;
@@ -29,12 +29,29 @@ var extnSubscribers = new ConcurrentDictionary<WebSocket, bool>();
 var ng911Subscribers = new ConcurrentDictionary<WebSocket, bool>();
 var sendLock = new SemaphoreSlim(1);
 
-using RSA key = RSA.Create(2048);
-X509Certificate2 certificate = new CertificateRequest("CN=Location API PBX stand-in", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
-    .CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
+// a self-signed certificate for 127.0.0.1, made at the first start and kept beside the program, with
+// LocationApiPbx.pem for the client's machine to trust
+string certificateFile = Path.Combine(AppContext.BaseDirectory, "LocationApiPbx.pfx");
+if (!File.Exists(certificateFile))
+{
+    using RSA key = RSA.Create(2048);
+    var request = new CertificateRequest("CN=127.0.0.1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+    var names = new SubjectAlternativeNameBuilder();
+    names.AddIpAddress(IPAddress.Loopback);
+    request.CertificateExtensions.Add(names.Build());
+    using X509Certificate2 made = request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
+    File.WriteAllText(Path.ChangeExtension(certificateFile, ".pem"), made.ExportCertificatePem());
+    File.WriteAllBytes(certificateFile, made.Export(X509ContentType.Pfx));
+}
+X509Certificate2 certificate = X509CertificateLoader.LoadPkcs12FromFile(certificateFile, null);
 
 var builder = WebApplication.CreateBuilder();
-builder.WebHost.ConfigureKestrel(kestrel => kestrel.Listen(IPAddress.Loopback, port, listen => listen.UseHttps(certificate)));
+// 127.0.0.2 gets the same certificate, which is not made out to that address
+builder.WebHost.ConfigureKestrel(kestrel =>
+{
+    kestrel.Listen(IPAddress.Loopback, port, listen => listen.UseHttps(certificate));
+    kestrel.Listen(IPAddress.Parse("127.0.0.2"), port, listen => listen.UseHttps(certificate));
+});
 var app = builder.Build();
 app.UseWebSockets();
 app.Map("/locationapi/", async (HttpContext context) =>

@@ -11,7 +11,8 @@ using Xunit;
 namespace LocationAPIExampleApp.Tests
 {
     /// <summary>
-    /// Starts the PBX stand-in (stubs/LocationApiPbx, built beforehand) on 127.0.0.1:443, the form's fixed port.
+    /// Starts the PBX stand-in (stubs/LocationApiPbx, built beforehand) on 127.0.0.1:443, the form's fixed port,
+    /// and has Mono trust its certificate for this user.
     /// </summary>
     public class PbxStandIn : IDisposable
     {
@@ -34,13 +35,18 @@ namespace LocationAPIExampleApp.Tests
                 try
                 {
                     new TcpClient("127.0.0.1", 443).Close();
-                    return;
+                    break;
                 }
                 catch (SocketException)
                 {
                     Thread.Sleep(100);
                 }
             }
+            ProcessStartInfo trust = new ProcessStartInfo("cert-sync", "--user stubs/LocationApiPbx/bin/Debug/net10.0/LocationApiPbx.pem");
+            trust.WorkingDirectory = root;
+            trust.UseShellExecute = false;
+            trust.RedirectStandardOutput = true;
+            Process.Start(trust).WaitForExit();
         }
 
         public void Dispose()
@@ -170,11 +176,14 @@ namespace LocationAPIExampleApp.Tests
         }
 
         [Fact]
-        public void ConnectWhereNoPbxListensFails()
+        public void ConnectWhereNoPbxListensOrItsCertificateIsForAnotherAddressFails()
         {
+            Type("TextBoxIPAddress", "127.0.0.3");
+            Click("ConnectBtn_Click");
+            Assert.Contains("INFO: Unable to connect to 127.0.0.3", WaitForLog("INFO: Unable to connect"));
             Type("TextBoxIPAddress", "127.0.0.2");
             Click("ConnectBtn_Click");
-            Assert.Contains("INFO: Unable to connect to 127.0.0.2", WaitForLog("INFO: Unable to connect"));
+            Assert.Contains("INFO: Unable to connect to 127.0.0.2", WaitForLog("INFO: Unable to connect to 127.0.0.2"));
         }
 
         [Fact]
