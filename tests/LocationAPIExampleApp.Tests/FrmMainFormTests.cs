@@ -45,7 +45,6 @@ namespace LocationAPIExampleApp.Tests
             ProcessStartInfo trust = new ProcessStartInfo("cert-sync", "--user stubs/LocationApiPbx/bin/Debug/net10.0/LocationApiPbx.pem");
             trust.WorkingDirectory = root;
             trust.UseShellExecute = false;
-            trust.RedirectStandardOutput = true;
             Process.Start(trust).WaitForExit();
         }
 
