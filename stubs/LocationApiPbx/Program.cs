@@ -30,12 +30,13 @@ var ng911Subscribers = new ConcurrentDictionary<WebSocket, bool>();
 var sendLock = new SemaphoreSlim(1);
 
 // a self-signed certificate for 127.0.0.1, made at the first start and kept beside the program, with
-// LocationApiPbx.pem for the client's machine to trust
+// LocationApiPbx.pem for the client's machine to trust; its subject is its own, as Mono's trust store
+// files certificates by subject and cert-sync would drop a new one along with an older one of the same name
 string certificateFile = Path.Combine(AppContext.BaseDirectory, "LocationApiPbx.pfx");
 if (!File.Exists(certificateFile))
 {
     using RSA key = RSA.Create(2048);
-    var request = new CertificateRequest("CN=127.0.0.1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+    var request = new CertificateRequest("CN=127.0.0.1, OU=" + Guid.NewGuid(), key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
     var names = new SubjectAlternativeNameBuilder();
     names.AddIpAddress(IPAddress.Loopback);
     request.CertificateExtensions.Add(names.Build());
