@@ -32,8 +32,8 @@ namespace LocationAPIExampleApp
             if (IsValidIPAddress(TextBoxIPAddress.Text))
             {
                 errorProvider1.Clear();
-                username = this.TextBoxUsername.Text.ToString();
-                password = this.TextBoxPassword.Text.ToString();
+                username = this.TextBoxUsername.Text;
+                password = this.TextBoxPassword.Text;
                 if (fConnection != null)
                 {
                     CloseConnection();
@@ -198,8 +198,8 @@ namespace LocationAPIExampleApp
 
         private void BtnSetDynamicLoc_Click(object sender, EventArgs e)
         {
-            String extnNumber = this.TextBoxExtnNumber.Text.ToString();
-            String locationId = this.TextBoxLocationId.Text.ToString();
+            String extnNumber = this.TextBoxExtnNumber.Text;
+            String locationId = this.TextBoxLocationId.Text;
             if (!(string.IsNullOrEmpty(extnNumber) || string.IsNullOrEmpty(locationId)))
             {
                 this.SendCommand("Set Dynamic Location " + extnNumber + " " + locationId);
